@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Threading;
 using Unity;
 using Microsoft.Practices.Unity.Configuration;
 
@@ -68,10 +69,11 @@ namespace Zensaro.WorkflowFramework
             var section = (UnityConfigurationSection)ConfigurationManager.GetSection("unity");
 
             //create the container
-            m_container = new UnityContainer();
+            var container = new UnityContainer();
 
-            //configure container
-            section.Configure(m_container);
+            //configure container, then keep it unless another thread has kept one first
+            section.Configure(container);
+            Interlocked.CompareExchange(ref m_container, container, null);
 
             return true;
          }
