@@ -86,7 +86,7 @@ namespace Zensaro.WorkflowFramework
       public static T Resolve<T>()
       {
          // Builds the container from configuration on first use, so callers need no setup step.
-         if (Equals(m_container, null))
+         if (m_container == null)
          {
             BuildContainer();
          }
@@ -95,7 +95,7 @@ namespace Zensaro.WorkflowFramework
 
       public static T Resolve<T>(string name)
       {
-         if (Equals(m_container, null))
+         if (m_container == null)
          {
             BuildContainer();
          }
